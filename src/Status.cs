@@ -1,0 +1,16 @@
+using System;
+
+[Serializable]
+public enum Status
+{
+	Play_quick_match,
+	Play_tounament,
+	Quick_Match,
+	Tournament,
+	Back,
+	New_tounament,
+	MoreGames,
+	Rating,
+	Setting,
+	Helps
+}

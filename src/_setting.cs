@@ -1,0 +1,9 @@
+using System;
+
+[Serializable]
+public enum _setting
+{
+	Times,
+	Mode,
+	Speaker
+}

@@ -1,0 +1,23 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class splash : MonoBehaviour
+{
+	public splash()
+	{
+	}
+
+	public virtual void Start()
+	{
+		Application.LoadLevel("mainmenu");
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}
