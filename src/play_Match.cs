@@ -90,11 +90,6 @@ public class play_Match : MonoBehaviour
 				}
 			}
 		}
-		if (btn == Statuss.Play_quick_match)
-		{
-			GameObject.Find("admob").SendMessage("ShowInterstitial");
-		}
-		GameObject.Find("admob").SendMessage("RequestInterstitial");
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.Quit();
@@ -131,6 +126,8 @@ public class play_Match : MonoBehaviour
 		switch (btn)
 		{
 		case Statuss.Play_quick_match:
+			GameObject.Find("admob").SendMessage("ShowInterstitial");
+			GameObject.Find("admob").SendMessage("RequestInterstitial");
 			Loaing_window.active = true;
 			Application.LoadLevel("Football_Match 2");
 			PlayerPrefs.SetInt("is_match_start", 1);

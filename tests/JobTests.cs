@@ -49,9 +49,12 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Quick_match_loads_the_match_and_shows_an_interstitial_each_frame()
+	public void Quick_match_loads_the_match_and_shows_an_interstitial_on_tap()
 	{
-		Host.Run("play_Match", "wait:0", "click");
+		Host.Run("play_Match", "wait:0", "wait:0");
+		Assert.Equal(0, Shown("interstitial shown"));
+		Host.Act("click");
+		Host.Act("click");
 		Assert.True(Host.window.active);
 		Assert.Equal("Football_Match 2", Application.loadedLevelName);
 		Assert.Equal(1, PlayerPrefs.GetInt("is_match_start"));
