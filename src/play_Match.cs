@@ -14,16 +14,11 @@ public class play_Match : MonoBehaviour
 
 	public GameObject Loaing_window;
 
-	[NonSerialized]
 	public static int flag_player_no;
 
 	public play_Match()
 	{
 		btn = Statuss.Play_quick_match;
-	}
-
-	static play_Match()
-	{
 	}
 
 	public virtual void Start()
@@ -51,7 +46,7 @@ public class play_Match : MonoBehaviour
 		for (; flag_player_no == team4 || (team4 == team1 || (team4 == team2 || team4 == team3)); team4 = UnityEngine.Random.Range(0, 8))
 		{
 		}
-		Debug.Log(string.Concat(string.Concat(string.Concat(string.Concat(string.Concat(string.Concat(string.Concat(string.Concat("  p1=", team1), "  p2="), team2), "  p3="), team3), "  p4="), team4), "  ", flag_player_no));
+		Debug.Log("  p1=" + team1 + "  p2=" + team2 + "  p3=" + team3 + "  p4=" + team4 + "  " + flag_player_no);
 		PlayerPrefs.SetInt("group_t_" + 0, team1);
 		PlayerPrefs.SetInt("group_t_" + 1, team2);
 		PlayerPrefs.SetInt("group_t_" + 2, team3);
