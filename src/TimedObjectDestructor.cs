@@ -26,8 +26,4 @@ public class TimedObjectDestructor : MonoBehaviour
 		}
 		UnityEngine.Object.DestroyObject(gameObject);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -139,8 +139,4 @@ public class pause : MonoBehaviour
 	{
 		return Application.platform == RuntimePlatform.Android;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

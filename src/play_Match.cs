@@ -160,8 +160,4 @@ public class play_Match : MonoBehaviour
 	{
 		return Application.platform == RuntimePlatform.Android;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -4,20 +4,12 @@ using UnityEngine;
 [Serializable]
 public class splash : MonoBehaviour
 {
-	public splash()
-	{
-	}
-
 	public virtual void Start()
 	{
 		Application.LoadLevel("mainmenu");
 	}
 
 	public virtual void Update()
-	{
-	}
-
-	public virtual void Main()
 	{
 	}
 }
