@@ -96,7 +96,6 @@ public class pause : MonoBehaviour
 			{
 				window_owned.active = true;
 				Time.timeScale = 0;
-				window_owned.active = true;
 			}
 			break;
 		case statuss.Mainmenu:
