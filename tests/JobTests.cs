@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The jobs of shared/JOBS.md, run by the example's Host; one class, so they run one at a time on the static engine.
+// The game's jobs, run by the example's Host; one class, so they run one at a time on the static engine.
 public class JobTests
 {
 	StringWriter output = new StringWriter();
